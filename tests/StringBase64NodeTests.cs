@@ -34,6 +34,7 @@ public class StringBase64NodeTests : ILogger
 	{
 		var Node = Base64Node(false, "hello", "");
 		Node.Evaluate(2);
+		Node.Evaluate(2); // a second frame reads the same streams again
 		Assert.Equal(new[] { "aGVsbG8=", "" }, new[] { Node.FOutput[0], Node.FOutput[1] });
 	}
 
@@ -61,6 +62,8 @@ public class StringBase64NodeTests : ILogger
 	{
 		var Node = TextNode("hello", "äb");
 		Node.Evaluate(2);
+		FLines.Clear();
+		Node.Evaluate(2); // a second frame reads the same streams again
 		Assert.Equal(new[] { "hello", "äb" }, new[] { Node.FOutput[0], Node.FOutput[1] });
 		Assert.Equal(new[] { "InputLength 5", "5", "InputLength 3", "3" }, FLines);
 	}

@@ -63,8 +63,8 @@ namespace VVVV.Nodes
 			byte[] ret;
 			// The reader is never disposed, so the caller's stream stays open.
 			BinaryReader binReader = new System.IO.BinaryReader(input);
-			// Reads from the stream's current position and returns fewer bytes if fewer than
-			// Length remain.
+			// Reads the whole stream from its start, which the last frame's read left at its end.
+			input.Position = 0;
 			ret = binReader.ReadBytes((Int32)input.Length);
 			return ret;
 		}

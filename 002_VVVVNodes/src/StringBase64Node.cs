@@ -47,7 +47,7 @@ namespace VVVV.Nodes
 				{
 					FLogger.Log (LogType.Debug, "InputLength " + FInput[i].Length.ToString());
 					// This read leaves the stream at its end, so the later reader on the same
-					// stream returns fewer bytes, or none when it started at zero.
+					// stream returns no bytes.
 					byte[] fileContent = BytestreamToArray (FInput [i]);
 					long istreamLength = fileContent.Length;
 					FLogger.Log (LogType.Debug, istreamLength.ToString());
@@ -63,13 +63,14 @@ namespace VVVV.Nodes
 		}
 
 		/// <summary>
-		/// Reads from the stream's current position, so bytes before it are skipped; the count is
+		/// Reads the whole stream from its start, which the last frame's read left at its end; the count is
 		/// cast to int, so streams over int.MaxValue bytes overflow the cast.
 		/// </summary>
 		public static byte[] BytestreamToArray (System.IO.Stream input) {
 			//https://stackoverflow.com/questions/221925/creating-a-byte-array-from-a-stream
 			
 			BinaryReader breader = new BinaryReader (input);
+			input.Position = 0;
 			byte[] stream = breader.ReadBytes ((int)input.Length);
 						
 			return stream;
