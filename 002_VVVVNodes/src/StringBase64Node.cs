@@ -46,15 +46,9 @@ namespace VVVV.Nodes
 				if (FInputTick [i] == true) 
 				{
 					FLogger.Log (LogType.Debug, "InputLength " + FInput[i].Length.ToString());
-					// This read leaves the stream at its end, so the later reader on the same
-					// stream returns no bytes.
 					byte[] fileContent = BytestreamToArray (FInput [i]);
 					long istreamLength = fileContent.Length;
 					FLogger.Log (LogType.Debug, istreamLength.ToString());
-					BinaryReader breader = new BinaryReader (FInput [i]);
-					byte[] data = breader.ReadBytes ((int)FInput [i].Length);
-					string fileName = FInputFilename [i];
-					MemoryStream memstream = new MemoryStream ();
 					// Encoding.Default depends on the machine's code page, so the same bytes can
 					// decode differently per system.
 					FOutput[i] = System.Text.Encoding.Default.GetString(fileContent);
