@@ -47,8 +47,7 @@ namespace VVVV.Nodes
 				{
 					FLogger.Log (LogType.Debug, "InputLength " + FInput[i].Length.ToString());
 					byte[] fileContent = BytestreamToArray (FInput [i]);
-					long istreamLength = fileContent.Length;
-					FLogger.Log (LogType.Debug, istreamLength.ToString());
+					FLogger.Log (LogType.Debug, fileContent.Length.ToString());
 					// Encoding.Default depends on the machine's code page, so the same bytes can
 					// decode differently per system.
 					FOutput[i] = System.Text.Encoding.Default.GetString(fileContent);
@@ -65,9 +64,7 @@ namespace VVVV.Nodes
 			
 			BinaryReader breader = new BinaryReader (input);
 			input.Position = 0;
-			byte[] stream = breader.ReadBytes ((int)input.Length);
-						
-			return stream;
+			return breader.ReadBytes ((int)input.Length);
 		}
 	}
 }
